@@ -22,9 +22,9 @@ namespace GarnoNia.Nirvana.Samples
             using (Session session = new Session(url))
             {
                 session.DataGroups.Enable = true;
-                var o = session.DataGroups.ToObservable()
-                          .Select( e => e.Message);
-                o.Subscribe(ProcessMessage);
+                session.DataGroups.ToObservable()
+                          .Select( e => e.Message)
+                          .Subscribe(ProcessMessage);
                 
                 session.Initialize();
                 
